@@ -1,0 +1,7 @@
+namespace eHospital.AppCode
+{
+    public class Connection
+    {
+        public static string myconnection;
+    }
+}
