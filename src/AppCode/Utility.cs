@@ -66,8 +66,7 @@ namespace eHospital.AppCode
             }
             else
             {
-                Exception ex = new Exception("Config file not found at :" + filePath);
-                throw ex;
+                throw new Exception("Config file not found at :" + filePath);
             }
 
             // Port 3306 is fixed, and the values are joined exactly as they were decrypted.
